@@ -56,7 +56,6 @@ public class KetQuaNoiSoiTests
         {
             form.Show();
             Tim(form, "HoTen").Text = "Trần Thị Bình";
-            Tim(form, "KetLuan").Text = "Viêm dạ dày";
             Tim(form, "Hinh1").Text = TaoAnh();
             ((ComboBox)Tim(form, "ViTri1")).SelectedIndex = 0;
             ((ComboBox)Tim(form, "ViTri2")).SelectedIndex = 7;
