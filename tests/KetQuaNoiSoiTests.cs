@@ -28,7 +28,8 @@ public class KetQuaNoiSoiTests
     public void TaoWord_DienMauVaHinh()
     {
         var data = new NoiSoiModel { Hinh1 = TaoAnh(), Hinh2 = Path.Combine(thuMuc, "khong_co.png") };
-        foreach (var p in typeof(NoiSoiModel).GetProperties().Where(p => !p.Name.StartsWith("Hinh")))
+        var giaTri = typeof(NoiSoiModel).GetProperties().Where(p => !p.Name.StartsWith("Hinh")).ToList();
+        foreach (var p in giaTri)
             p.SetValue(data, "Giá trị " + p.Name);
         string docx = Path.Combine(thuMuc, "ketqua.docx");
 
@@ -37,7 +38,7 @@ public class KetQuaNoiSoiTests
         using (var word = WordprocessingDocument.Open(docx, false))
         {
             var body = word.MainDocumentPart.Document.Body;
-            foreach (var p in typeof(NoiSoiModel).GetProperties().Where(p => !p.Name.StartsWith("Hinh")))
+            foreach (var p in giaTri)
                 Assert.Contains("Giá trị " + p.Name, body.InnerText);
             Assert.DoesNotContain("{", body.InnerText);
             var extent = Assert.Single(body.Descendants<DocumentFormat.OpenXml.Drawing.Wordprocessing.Extent>());
