@@ -23,7 +23,7 @@ namespace KetQuaNoiSoi
             doc.ReplaceText(new StringReplaceTextOptions { SearchValue = "{LanKham}", NewValue = data.LanKham });
             doc.ReplaceText(new StringReplaceTextOptions { SearchValue = "{SoBH}", NewValue = data.SoBH });
 
-            // Images go in before the site labels and text fields are replaced, so the
+            // Images go in before the site labels and the remaining text fields are replaced, so the
             // placeholders are still intact when paragraphs are searched.
             InsertImage(doc, "{Hinh1}", data.Hinh1);
             InsertImage(doc, "{Hinh2}", data.Hinh2);
