@@ -50,7 +50,7 @@ namespace KetQuaNoiSoi
         {
             bang.Controls.Add(new Label { Text = nhan, AutoSize = true, Anchor = AnchorStyles.Left });
             foreach (var c in controls) bang.Controls.Add(c);
-            bang.SetColumnSpan(controls.Last(), 4 - controls.Length);
+            bang.SetColumnSpan(controls.Last(), bang.ColumnCount - controls.Length);
         }
 
         void btnIn_Click(object sender, EventArgs e)
