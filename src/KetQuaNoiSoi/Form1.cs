@@ -61,11 +61,12 @@ namespace KetQuaNoiSoi
                 Control[] c = Controls.Find(p.Name, true);
                 if (c.Length > 0) p.SetValue(data, c[0].Text);
             }
-            data.NgayIn = DateTime.Now.ToString("dd/MM/yyyy");
+            DateTime bayGio = DateTime.Now;
+            data.NgayIn = bayGio.ToString("dd/MM/yyyy");
 
             string ketQua = Path.Combine(thuMuc, "KetQua");
             Directory.CreateDirectory(ketQua);
-            string ten = Path.Combine(ketQua, "KetQua_" + DateTime.Now.ToString("yyyyMMdd_HHmmss"));
+            string ten = Path.Combine(ketQua, "KetQua_" + bayGio.ToString("yyyyMMdd_HHmmss"));
             new WordHelper().TaoWord(Path.Combine(thuMuc, "Template.docx"), ten + ".docx", data);
             new PdfHelper().ConvertWordToPDF(ten + ".docx", ten + ".pdf");
             MessageBox.Show(ten + ".pdf");
